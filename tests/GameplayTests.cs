@@ -273,3 +273,118 @@ public class EnemyTests : SceneTest {
 		Assert.Null(GameObject.Find("popup(Clone)"));
 	}
 }
+
+public class EggTests : SceneTest {
+	static EggBonus Egg(float x, float y) {
+		EggBonus egg = Add<EggBonus>("egg", x, y);
+		egg.gameObject.AddComponent<Collider2D>();
+		egg.gameObject.AddComponent<DropEgg>();
+		egg.Score_Text = Popup();
+		return egg;
+	}
+
+	[Fact]
+	public void EggEasesDownAndIsGoneSixSecondsAfterItStarted() {
+		Add<GameManager>("chicken", -8, 0);
+		EggBonus egg = Egg(2, 4);
+		Host.Run(0.5f);
+		Assert.InRange(egg.transform.position.y, 1, 1.5f);
+		Host.Run(1.1f);
+		Assert.Equal(new Vector3(2, -1.34f).ToString(), egg.transform.position.ToString());
+		Host.Run(4.3f);
+		Assert.False(egg == null);
+		Host.Run(0.2f);
+		Assert.True(egg == null);
+	}
+
+	[Fact]
+	public void PlayerCollectsTheEggForFifty() {
+		MainCamera();
+		GameManager chicken = Chicken(2, 4);
+		chicken.rigidbody2D.gravityScale = 0;
+		EggBonus egg = Egg(2, 4);
+		Host.Run(0.1f);
+		Assert.Equal(50, chicken.score);
+		Assert.True(egg == null);
+		Assert.NotNull(GameObject.Find("popup(Clone)"));
+		Assert.True(AudioController.IsPlaying("headbonus_sfx"));
+	}
+}
+
+public class EffectTests : SceneTest {
+	[Fact]
+	public void PopupSizesToTheScreenRisesFadesAndGoes() {
+		Screen.width = 1280;
+		Screen.height = 720;
+		AddtoScore_Popup popup = Add<AddtoScore_Popup>("popup", 0.5f, 0.5f);
+		popup.gameObject.AddComponent<GUIText>();
+		Host.Run(2.5f);
+		Assert.Equal(40, popup.guiText.fontSize);
+		Assert.Equal(1, popup.transform.position.y, 3);
+		Assert.Equal(Math.Cos(2.48 * Math.PI / 10), popup.guiText.material.color.a, 3);
+		Host.Run(2.5f);
+		Assert.False(popup == null);
+		Host.Run(0.1f);
+		Assert.True(popup == null);
+	}
+
+	[Theory]
+	[InlineData("ground", true)]
+	[InlineData("head", true)]
+	[InlineData("body", false)]
+	public void SplatFallsBelowTheChickenOnGroundOrHeadForOneSecond(string tag, bool splats) {
+		GameManager chicken = Chicken(1, 2);
+		chicken.rigidbody2D.gravityScale = 0;
+		chicken.gameObject.AddComponent<Collider2D>().isTrigger = true;
+		GameObject splat = Host.Prefab("splat");
+		splat.AddComponent<destroySplat>();
+		chicken.gameObject.AddComponent<triggerSplat>().splatPrefab = splat.transform;
+		Add<Collider2D>("box", 1, 1.5f).tag = tag;
+		Host.Frame();
+		GameObject made = GameObject.Find("splat(Clone)");
+		Assert.Equal(splats, made != null);
+		if (!splats) return;
+		Assert.Equal(new Vector3(1, 1.6f, -5).ToString(), made.transform.position.ToString());
+		Host.Run(0.98f);
+		Assert.False(made == null);
+		Host.Run(0.04f);
+		Assert.True(made == null);
+	}
+
+	[Fact]
+	public void BackdropScrollsAndWrapsAtOne() {
+		backgroundScroll backdrop = Add<Renderer>("backdrop").gameObject.AddComponent<backgroundScroll>();
+		backdrop.scrollSpeed = 0.4f;
+		Host.Run(3);
+		Assert.Equal(0.2f, backdrop.renderer.material.mainTextureOffset.x, 3);
+	}
+
+	[Fact]
+	public void RenderForegroundUsesTheForegroundLayer() {
+		Renderer renderer = Add<Renderer>("front");
+		renderer.gameObject.AddComponent<RenderForeground>();
+		Host.Frame();
+		Assert.Equal("foreground", renderer.sortingLayerName);
+	}
+
+	[Theory]
+	[InlineData(0.02f, "50.00 FPS", "green")]
+	[InlineData(0.05f, "20.00 FPS", "yellow")]
+	[InlineData(0.2f, "5.00 FPS", "red")]
+	public void FpsCounterWritesTheRateInItsColour(float frameLength, string text, string colour) {
+		GUIText counter = Add<GUIText>("fps");
+		counter.gameObject.AddComponent<HUDFPS>();
+		Host.Run(1.2f, frameLength);
+		Assert.Equal(text, counter.text);
+		Assert.Equal(typeof(Color).GetProperty(colour).GetValue(null), counter.material.color);
+	}
+
+	[Fact]
+	public void FpsCounterTurnsOffWithoutAGuiTextAndTheFrameRateIsCapped() {
+		HUDFPS counter = Add<HUDFPS>("fps");
+		counter.gameObject.AddComponent<SceneController>();
+		Host.Frame();
+		Assert.False(counter.enabled);
+		Assert.Equal(60, Application.targetFrameRate);
+	}
+}
