@@ -27,6 +27,7 @@ public class PlayServices : MonoBehaviour
 	private Color tanText;
 
 	void Start(){
+		PlayGamesPlatform.Activate();
 		signIn = signInButton.GetComponent<Button>();
 		signOut = signOutButton.GetComponent<Button>();
 		c = signInIcon.color;
