@@ -43,12 +43,13 @@ public class LTDescr {
 
 	// Moves on by dt; true once the tween is done.
 	internal bool Advance(float dt) {
-		passed = Math.Min(passed + dt, time);
-		float t = time > 0 ? passed / time : 1;
+		passed += dt;
+		bool ended = passed >= time - 1e-4f;
+		float t = ended ? 1 : passed / time;
 		if (ease == LeanTweenType.easeOutQuad) t = 1 - (1 - t) * (1 - t);
 		else if (ease == LeanTweenType.easeInOutCirc) t = t < 0.5f ? (1 - (float)Math.Sqrt(1 - 4 * t * t)) / 2 : (1 + (float)Math.Sqrt(1 - (2 - 2 * t) * (2 - 2 * t))) / 2;
 		apply(backwards ? 1 - t : t);
-		if (passed < time) return false;
+		if (!ended) return false;
 		if (pingPong) {
 			backwards = !backwards;
 			passed = 0;

@@ -55,6 +55,14 @@ public abstract class SceneTest {
 		for (float t = 0; t < seconds && !done(); t += 0.02f) Host.Frame();
 	}
 
+	// Each step reaches its value about when it should, started by the one before.
+	protected static void AssertSteps(params (Func<Vector3> value, Vector3 at, float time)[] steps) {
+		foreach (var step in steps) {
+			Until(() => step.value().ToString() == step.at.ToString(), 6);
+			Assert.InRange(Time.time, step.time - 0.1f, step.time + 0.05f);
+		}
+	}
+
 	protected static string Console(Action action) {
 		TextWriter output = System.Console.Out, error = System.Console.Error;
 		var written = new StringWriter();
