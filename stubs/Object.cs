@@ -8,7 +8,7 @@ using System.Reflection;
 namespace UnityEngine {
 	public class Object {
 		[NonSerialized] internal bool destroyed;
-		public virtual string name { get; set; }
+		public string name;
 
 		public static implicit operator bool(Object o) {
 			return !ReferenceEquals(o, null) && !o.destroyed;
@@ -182,7 +182,6 @@ namespace UnityEngine {
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public override string name { get { return go.name; } set { go.name = value; } }
 		public Rigidbody2D rigidbody2D { get { return go.rigidbody2D; } }
 		public Renderer renderer { get { return go.renderer; } }
 		public GUIText guiText { get { return go.guiText; } }
@@ -190,14 +189,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() where T : Component {
 			return go.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type) {
-			return go.GetComponent(type);
-		}
-
-		public T[] GetComponentsInChildren<T>() where T : Component {
-			return go.GetComponentsInChildren<T>();
 		}
 	}
 

@@ -93,15 +93,18 @@ public class AdTests : SceneTest {
 	}
 
 	[Fact]
-	public void GameControlKeepsOneInstanceAcrossLoads() {
+	public void GameControlAndAchievementsEachKeepOneInstanceAcrossLoads() {
 		GameControl control = Add<GameControl>("control");
+		Achievements achievements = Add<Achievements>("achievements");
 		Host.Frame();
 		Application.LoadLevel(1);
-		GameControl copy = Add<GameControl>("copy");
+		GameControl controlCopy = Add<GameControl>("control copy");
+		Achievements achievementsCopy = Add<Achievements>("achievements copy");
 		Host.Frame();
 		Assert.Same(control, GameControl.control);
-		Assert.False(control == null);
-		Assert.True(copy == null);
+		Assert.Same(achievements, Achievements.achieve);
+		Assert.False(control == null || achievements == null);
+		Assert.True(controlCopy == null && achievementsCopy == null);
 	}
 }
 
@@ -189,18 +192,6 @@ public class PlayGamesTests : SceneTest {
 		});
 		Assert.Contains("ACHIEVEMENT_ID_5: 100%", shown);
 		Assert.Contains("Leaderboard opened", shown);
-	}
-
-	[Fact]
-	public void AchievementsKeepOneInstanceAcrossLoads() {
-		Achievements achievements = Add<Achievements>("achievements");
-		Host.Frame();
-		Application.LoadLevel(1);
-		Achievements copy = Add<Achievements>("copy");
-		Host.Frame();
-		Assert.Same(achievements, Achievements.achieve);
-		Assert.False(achievements == null);
-		Assert.True(copy == null);
 	}
 }
 
