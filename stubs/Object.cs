@@ -83,7 +83,10 @@ namespace UnityEngine {
 		public static T[] FindObjectsOfType<T>() where T : Component {
 			var found = new List<T>();
 			foreach (GameObject g in Host.Scene()) {
-				if (g.activeInHierarchy) found.AddRange(Array.ConvertAll(g.components.FindAll(c => c is T).ToArray(), c => (T)c));
+				if (!g.activeInHierarchy) continue;
+				foreach (Component c in g.components) {
+					if (c is T t) found.Add(t);
+				}
 			}
 			return found.ToArray();
 		}
