@@ -179,11 +179,7 @@ namespace UnityEngine {
 		// The enabled camera tagged "MainCamera".
 		public static Camera main {
 			get {
-				foreach (GameObject g in Host.Scene()) {
-					Camera c = g.GetComponent<Camera>();
-					if (c && c.enabled && g.tag == "MainCamera" && g.activeInHierarchy) return c;
-				}
-				return null;
+				return Array.Find(FindObjectsOfType<Camera>(), c => c.enabled && c.tag == "MainCamera");
 			}
 		}
 
@@ -301,15 +297,8 @@ namespace UnityEngine {
 	public static class Physics2D {
 		internal static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
-		static List<Collider2D> Colliders() {
-			var found = new List<Collider2D>();
-			foreach (GameObject g in Host.Scene()) {
-				if (!g.activeInHierarchy) continue;
-				foreach (Component c in g.components) {
-					if (c is Collider2D collider && collider.enabled) found.Add(collider);
-				}
-			}
-			return found;
+		static Collider2D[] Colliders() {
+			return Array.FindAll(Object.FindObjectsOfType<Collider2D>(), c => c.enabled);
 		}
 
 		static bool Overlap(Collider2D a, Collider2D b) {
@@ -320,10 +309,9 @@ namespace UnityEngine {
 		// Gravity and velocity move each body; a body moving down onto a solid collider with no
 		// body stops on top of it. Then each pair that begins to overlap is told.
 		internal static void Step(float dt) {
-			List<Collider2D> colliders = Colliders();
-			foreach (GameObject g in Host.Scene()) {
-				Rigidbody2D body = g.GetComponent<Rigidbody2D>();
-				if (!body || !g.activeInHierarchy) continue;
+			Collider2D[] colliders = Colliders();
+			foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>()) {
+				GameObject g = body.gameObject;
 				body.velocity.y -= 9.81f * body.gravityScale * dt;
 				float fall = body.velocity.y * dt;
 				g.transform.position = g.transform.position + (Vector3)(body.velocity * dt);
@@ -340,8 +328,8 @@ namespace UnityEngine {
 			}
 			var touching = new HashSet<(Collider2D, Collider2D)>();
 			var begun = new List<(Collider2D, Collider2D)>();
-			for (int i = 0; i < colliders.Count; i++) {
-				for (int j = i + 1; j < colliders.Count; j++) {
+			for (int i = 0; i < colliders.Length; i++) {
+				for (int j = i + 1; j < colliders.Length; j++) {
 					Collider2D a = colliders[i], b = colliders[j];
 					if (a.attachedRigidbody == b.attachedRigidbody || !Overlap(a, b)) continue;
 					touching.Add((a, b));

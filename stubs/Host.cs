@@ -100,15 +100,8 @@ namespace UnityEngine {
 			return b && b.gameObject.activeInHierarchy;
 		}
 
-		static List<MonoBehaviour> Behaviours() {
-			var found = new List<MonoBehaviour>();
-			foreach (GameObject g in Scene()) {
-				if (!g.activeInHierarchy) continue;
-				foreach (Component c in g.components) {
-					if (c is MonoBehaviour b) found.Add(b);
-				}
-			}
-			return found;
+		static MonoBehaviour[] Behaviours() {
+			return Object.FindObjectsOfType<MonoBehaviour>();
 		}
 
 		static void Awake(MonoBehaviour b) {
