@@ -47,7 +47,7 @@ class Program {
 		Box(ground, 40, 1);
 
 		GameObject chicken = Make(new GameObject("chicken"), 0, -0.5f, "Player");
-		chicken.AddComponent<Rigidbody2D>().gravityScale = 3;
+		chicken.AddComponent<Rigidbody2D>().gravityScale = 5;
 		Box(chicken, 1, 1);
 		chicken.AddComponent<Animator>();
 		Make(new GameObject("groundCheck"), 0, -1.1f).transform.parent = chicken.transform;

@@ -43,6 +43,12 @@ public class PlayerTests : SceneTest {
 		Assert.True(anim.GetBool("Jump"));
 		Assert.False(player.GetTriggerJumpValue());
 		Assert.True(AudioController.IsPlaying("jump_sfx"));
+		// Held, the jump keeps its full speed; released in the air, it is cut to the short one.
+		Host.Frame();
+		Assert.True(player.rigidbody2D.velocity.y > player.jumpShortSpeed);
+		Host.Release("Jump");
+		Host.Run(0.04f);
+		Assert.Equal(player.jumpShortSpeed - 9.81f * 10 * 0.02f, player.rigidbody2D.velocity.y, 3);
 		Host.Run(0.1f);
 		Assert.False(player.IsGrounded());
 		Assert.False(anim.GetBool("Run"));

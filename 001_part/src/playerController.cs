@@ -97,7 +97,7 @@ public class playerController : MonoBehaviour
 				triggerJump = false;
 			} else if (!grounded && Input.GetButtonDown ("Jump") || !grounded && triggerJump) {
 				fall = true;
-			} else if (!grounded && !Input.GetButtonUp ("Jump") || !grounded && !triggerJump) {
+			} else if (!grounded && Input.GetButtonUp ("Jump")) {
 				jumpCancel = true;
 			} 
 
