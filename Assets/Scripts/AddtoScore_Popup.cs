@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 [Serializable]
@@ -16,7 +14,7 @@ public class AddtoScore_Popup : MonoBehaviour {
 		thisGameObj = gameObject;
 	}
 	public virtual IEnumerator Start() {
-		thisText = ((GUIText)(thisGameObj.GetComponent<GUIText>()));
+		thisText = thisGameObj.GetComponent<GUIText>();
 		// Text scales with the shorter screen side, e.g. 1080 / 18 = 60.
 		thisText.fontSize = Mathf.Min(Screen.height, Screen.width) / 18;
 		time_ = Time.time;
@@ -28,11 +26,9 @@ public class AddtoScore_Popup : MonoBehaviour {
 		transform.Translate(0, moveSpeed, 0);
 		// Alpha follows a quarter cosine from 1 at spawn to 0 at destroyTime; with destroyTime 5,
 		// alpha is about 0.71 after 2.5 s.
-		var t = (Math.Cos(((Time.time - time_)) * Math.PI / (2 * destroyTime)));
-		Color __temp1 = guiText.material.color;
-		float __temp0;
-		__temp1.a = __temp0 = ((float)(t));
-		Color __temp2;
-		guiText.material.color = __temp2 = __temp1;
+		var t = Math.Cos((Time.time - time_) * Math.PI / (2 * destroyTime));
+		Color color = guiText.material.color;
+		color.a = (float)t;
+		guiText.material.color = color;
 	}
 }

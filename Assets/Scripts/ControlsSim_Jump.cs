@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 
 [Serializable]
@@ -18,10 +17,10 @@ public class ControlsSim_Jump : MonoBehaviour {
 		thisGameObj = gameObject;
 	}
 	public virtual void Start() {
-		to = new Vector3(((float)(-0.320f)), ((float)(-0.33f)), -5);
-		from = new Vector3(((float)(-0.320f)), ((float)(-2.44f)), -5);
-		fingerTo = new Vector3(((float)(0.89f)), ((float)(-2.59f)), -5);
-		fingerFrom = new Vector3(((float)(0.89f)), ((float)(-3.84f)), -5);
+		to = new Vector3(-0.320f, -0.33f, -5);
+		from = new Vector3(-0.320f, -2.44f, -5);
+		fingerTo = new Vector3(0.89f, -2.59f, -5);
+		fingerFrom = new Vector3(0.89f, -3.84f, -5);
 		// This starts an endless chain: finger up, body up, body down, finger down, then repeat.
 		// Each tween starts from the previous one's completion callback, so one cycle takes 1 +
 		// 0.6 + 0.7 + 1 = 3.3 s.
@@ -30,10 +29,10 @@ public class ControlsSim_Jump : MonoBehaviour {
 	public virtual void Update() {
 	}
 	public virtual void AddJumpForce() {
-		LeanTween.move(thisGameObj, ((Vector3)(new Vector3(to.x, to.y, to.z))), ((float)(0.6f))).setEase(((LeanTweenType)(LeanTweenType.easeOutQuad))).setOnComplete(AddDownForce);
+		LeanTween.move(thisGameObj, new Vector3(to.x, to.y, to.z), 0.6f).setEase(LeanTweenType.easeOutQuad).setOnComplete(AddDownForce);
 	}
 	public virtual void AddDownForce() {
-		LeanTween.move(thisGameObj, ((Vector3)(new Vector3(from.x, from.y, from.z))), ((float)(0.7f))).setEase(((LeanTweenType)(LeanTweenType.easeOutQuad))).setOnComplete(MoveFingerOneDown);
+		LeanTween.move(thisGameObj, new Vector3(from.x, from.y, from.z), 0.7f).setEase(LeanTweenType.easeOutQuad).setOnComplete(MoveFingerOneDown);
 	}
 	public virtual void MoveFingerOneUp() {
 		LeanTween.move(finger1, new Vector3(fingerTo.x, fingerTo.y, fingerTo.z), tweenSpeed).setEase(LeanTweenType.easeOutQuad).setOnComplete(AddJumpForce);

@@ -11,7 +11,7 @@ public class MusicSingleton : MonoBehaviour {
     {
         // A copy arriving with a reloaded scene destroys itself so only the first player keeps
         // playing.
-        if (instance != null && instance != (MusicSingleton)this)
+        if (instance != null && instance != this)
             Destroy (this.gameObject);
         else
         {

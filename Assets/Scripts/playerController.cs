@@ -150,14 +150,14 @@ public class playerController : MonoBehaviour
 
 			// Sets vertical speed directly, so jump height does not depend on the current fall
 			// speed.
-			base.rigidbody2D.velocity = new Vector2 (base.rigidbody2D.velocity.x, jumpSpeed);
+			rigidbody2D.velocity = new Vector2 (rigidbody2D.velocity.x, jumpSpeed);
 			
 			jump = false;
 		}
 
 		if (jumpCancel) {
-			if (base.rigidbody2D.velocity.y > jumpShortSpeed) {
-				base.rigidbody2D.velocity = new Vector2 (base.rigidbody2D.velocity.x, jumpShortSpeed);
+			if (rigidbody2D.velocity.y > jumpShortSpeed) {
+				rigidbody2D.velocity = new Vector2 (rigidbody2D.velocity.x, jumpShortSpeed);
 			}
 			
 			jumpCancel = false;
@@ -170,7 +170,7 @@ public class playerController : MonoBehaviour
 		
 		// The drop overrides vertical speed with -30 and clears any pending trigger.
 		if (fall) {
-			base.rigidbody2D.velocity = new Vector2 (base.rigidbody2D.velocity.x, fallSpeed);			
+			rigidbody2D.velocity = new Vector2 (rigidbody2D.velocity.x, fallSpeed);			
 			fall = false;
 			triggerJump = false;
 		}
