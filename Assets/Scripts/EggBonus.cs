@@ -8,7 +8,7 @@ public class EggBonus : MonoBehaviour {
 	private GameManager gm;
 	private float life;
 	private float lifetime = 6f;
-	private Vector3 scoreScaling;
+	private Vector3 scoreOffset;
 
 	public int bn = 50; //bonus addition amount
 
@@ -17,7 +17,7 @@ public class EggBonus : MonoBehaviour {
 		thisGameObject = this.gameObject;
 	}
 	void Start () {
-		scoreScaling = new Vector3(0.05f, 0.15f, 0.0f);
+		scoreOffset = new Vector3(0.05f, 0.15f, 0.0f);
 		// An object named "chicken" with a GameManager must already exist when the egg starts.
 		playerObj = GameObject.Find("chicken");
 		gm = playerObj.GetComponent<GameManager>();
@@ -35,7 +35,7 @@ public class EggBonus : MonoBehaviour {
 	void OnCollisionEnter2D(Collision2D col){
 		if (col.gameObject.tag == "Player") {
 			// Viewport coordinates, shifted slightly right and up from the egg.
-			Instantiate (Score_Text, Camera.main.WorldToViewportPoint (thisGameObject.transform.position) + scoreScaling, Quaternion.identity);
+			Instantiate (Score_Text, Camera.main.WorldToViewportPoint (thisGameObject.transform.position) + scoreOffset, Quaternion.identity);
 			gm.Addbonus(bn);	
 			AudioController.Play("headbonus_sfx");
 			Destroy(thisGameObject);

@@ -19,8 +19,8 @@ public class FadeTextInOut : MonoBehaviour {
 	
 	void Start () {
 		LeanTween.value(thisGameObj, Color.clear, grayColor, fadeInTime).setOnUpdate( (Color val)=>{
-			Text background = thisGameObj.GetComponent(typeof(Text)) as Text;
-			background.color = val;
+			Text text = thisGameObj.GetComponent(typeof(Text)) as Text;
+			text.color = val;
 		});
 		// Keep waitTime at least fadeInTime. Otherwise both color tweens run at once.
 		StartCoroutine(FadeOut());
@@ -29,8 +29,8 @@ public class FadeTextInOut : MonoBehaviour {
 	IEnumerator FadeOut(){
 		yield return new WaitForSeconds(waitTime);
 		LeanTween.value(thisGameObj, grayColor, Color.clear, fadeOutTime).setOnUpdate((Color val) => {
-			Text background = thisGameObj.GetComponent(typeof(Text)) as Text;
-			background.color = val;
+			Text text = thisGameObj.GetComponent(typeof(Text)) as Text;
+			text.color = val;
 		});
 	}
 }

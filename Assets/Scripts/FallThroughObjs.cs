@@ -6,7 +6,7 @@ public class FallThroughObjs : MonoBehaviour {
 	private float bounceForce = 1000f;
 	public int bn = 10;	    //bonus addition amount
 	public Transform Score_Text;
-	private Vector3 scoreScaling;
+	private Vector3 scoreOffset;
 	private GameObject thisGameObject;
 	private GameObject parentObj;
 	private GameObject playerObj;
@@ -17,7 +17,7 @@ public class FallThroughObjs : MonoBehaviour {
 	}
 
 	void Start(){
-		scoreScaling = new Vector3(0.05f, 0.15f, 0.0f);
+		scoreOffset = new Vector3(0.05f, 0.15f, 0.0f);
 		playerObj = GameObject.Find("chicken");
 		gm = playerObj.GetComponent<GameManager>();
 	}
@@ -28,7 +28,7 @@ public class FallThroughObjs : MonoBehaviour {
 
 	void OnCollisionEnter2D(Collision2D col){
 		if (col.gameObject.tag == tag) {
-			Instantiate (Score_Text, Camera.main.WorldToViewportPoint (gameObject.transform.position) + scoreScaling, Quaternion.identity);
+			Instantiate (Score_Text, Camera.main.WorldToViewportPoint (gameObject.transform.position) + scoreOffset, Quaternion.identity);
 			gm.Addbonus(bn);
 			AudioController.Play("headbonus_sfx");
 			// This collider must be on a child of the enemy. The parent holds EnemyMovement and

@@ -31,27 +31,27 @@ public class GUIAspectRatioScale : MonoBehaviour {
 
         // Rect is a struct, so it is copied, edited and assigned back for the change to take
         // effect.
-        Rect wtf = GetComponent<GUITexture>().pixelInset;
-        wtf.x = pixelInsetX0;
-        GetComponent<GUITexture>().pixelInset = wtf;
+        Rect insetX = GetComponent<GUITexture>().pixelInset;
+        insetX.x = pixelInsetX0;
+        GetComponent<GUITexture>().pixelInset = insetX;
 
         float pixelInsetWidth = GetComponent<GUITexture>().pixelInset.width * multiplyFactor;
 
-        Rect wtf2 = GetComponent<GUITexture>().pixelInset;
-        wtf2.width = pixelInsetWidth;
-        GetComponent<GUITexture>().pixelInset = wtf2;
+        Rect insetWidth = GetComponent<GUITexture>().pixelInset;
+        insetWidth.width = pixelInsetWidth;
+        GetComponent<GUITexture>().pixelInset = insetWidth;
 
         float pixelInsetY0 = GetComponent<GUITexture>().pixelInset.y * multiplyFactor;
 
-        Rect wtf3 = GetComponent<GUITexture>().pixelInset;
-        wtf3.y = pixelInsetY0;
-        GetComponent<GUITexture>().pixelInset = wtf3;
+        Rect insetY = GetComponent<GUITexture>().pixelInset;
+        insetY.y = pixelInsetY0;
+        GetComponent<GUITexture>().pixelInset = insetY;
 
         float pixelInsetHeight = GetComponent<GUITexture>().pixelInset.height * multiplyFactor;
 
-        Rect wtf4 = GetComponent<GUITexture>().pixelInset;
-        wtf4.height = pixelInsetHeight;
-        GetComponent<GUITexture>().pixelInset = wtf4;
+        Rect insetHeight = GetComponent<GUITexture>().pixelInset;
+        insetHeight.height = pixelInsetHeight;
+        GetComponent<GUITexture>().pixelInset = insetHeight;
     }
 
     virtual public void Main ()

@@ -21,8 +21,8 @@ public class PlayServices : MonoBehaviour
 	public Image signOutIcon;
 	public Text signOutText;
 
-	private Color c;
-	private Color t;
+	private Color tanFaded;
+	private Color tanTextFaded;
 	private Color tan;
 	private Color tanText;
 
@@ -30,14 +30,14 @@ public class PlayServices : MonoBehaviour
 		PlayGamesPlatform.Activate();
 		signIn = signInButton.GetComponent<Button>();
 		signOut = signOutButton.GetComponent<Button>();
-		c = signInIcon.color;
+		tanFaded = signInIcon.color;
 		tan = signInIcon.color;
 		tanText = signInText.color;
-		t = signInText.color;
-		// c and t are the original icon and text colours at half alpha, used to dim whichever
-		// button is unavailable.
-		c.a = 0.5f;
-		t.a = 0.5f;
+		tanTextFaded = signInText.color;
+		// tanFaded and tanTextFaded are the original icon and text colours at half alpha, used to
+		// dim whichever button is unavailable.
+		tanFaded.a = 0.5f;
+		tanTextFaded.a = 0.5f;
 	}
 
 	void Update (){
@@ -46,8 +46,8 @@ public class PlayServices : MonoBehaviour
 		// the empty authentication callback below.
 		if(Social.localUser.authenticated){
 			signIn.interactable = false;
-			signInIcon.color = c;
-			signInText.color = t;
+			signInIcon.color = tanFaded;
+			signInText.color = tanTextFaded;
 			signOut.interactable = true;
 			signOutIcon.color = tan;
 			signOutText.color = tanText;
@@ -57,8 +57,8 @@ public class PlayServices : MonoBehaviour
 			signInIcon.color = tan;
 			signInText.color = tanText;
 			signOut.interactable = false;
-			signOutIcon.color = c;
-			signOutText.color = t;
+			signOutIcon.color = tanFaded;
+			signOutText.color = tanTextFaded;
 		}
 	}
 

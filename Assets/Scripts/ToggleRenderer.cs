@@ -21,21 +21,21 @@ public class ToggleRenderer : MonoBehaviour {
 		else // on
 		{
 			// Hiding is immediate, but showing waits one second.
-			StartCoroutine (aDelay ());
+			StartCoroutine (ShowAfterDelay ());
 		}
 	}
 	
-	void DoToggle(GameObject x, bool onOff) {
+	void DoToggle(GameObject obj, bool onOff) {
 		// Covers the object itself and its active children; inactive children are skipped.
-		Renderer[] y = x.GetComponentsInChildren<Renderer>();
+		Renderer[] renderers = obj.GetComponentsInChildren<Renderer>();
 		
-		foreach (Renderer r in y)
+		foreach (Renderer r in renderers)
 		{
 			r.enabled = onOff;
 		}
 	}
 	
-	IEnumerator aDelay () {
+	IEnumerator ShowAfterDelay () {
 		yield return new WaitForSeconds (1f);
 		DoToggle(finger1, true);
 		DoToggle(finger2, true);

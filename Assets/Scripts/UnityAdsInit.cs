@@ -43,18 +43,18 @@ public class UnityAdsInit : MonoBehaviour {
 				Advertisement.debugLevel |= Advertisement.DebugLevel.ERROR;
 			}
 			
-			bool	testModeString;
+			bool	testMode;
 			
 			// Test mode stays on unless disableTestMode is ticked.
 			if (disableTestMode) {
-				testModeString = false;
+				testMode = false;
 			}
 			else {
-				testModeString = true;
+				testMode = true;
 			}
 			
-			Debug.Log(string.Format("Initializing Unity Ads for game ID {0} with test mode {1}.", gameID, testModeString ? "enabled" : "disabled"));
-			Advertisement.Initialize(gameID, testModeString);
+			Debug.Log(string.Format("Initializing Unity Ads for game ID {0} with test mode {1}.", gameID, testMode ? "enabled" : "disabled"));
+			Advertisement.Initialize(gameID, testMode);
 			
 		}
 	}

@@ -5,11 +5,11 @@ public class triggerSplat : MonoBehaviour {
 	public Transform splatPrefab;
 	private Vector3 dustPosition;
 	
-	Transform thisGameObject;
+	Transform thisTransform;
 	
 	// Use this for initialization
 	void Awake () {
-		thisGameObject = gameObject.transform;
+		thisTransform = gameObject.transform;
 	}
 	
 	void OnTriggerEnter2D(Collider2D other)
@@ -17,7 +17,7 @@ public class triggerSplat : MonoBehaviour {
 		// Only ground or head contacts leave a splat, one per trigger entry.
 		if (other.gameObject.tag == "ground" || other.gameObject.tag == "head") {
 			// Places the splat 0.4 below this object and 5 units along negative z.
-			dustPosition = thisGameObject.position + new Vector3(0, -0.4f, -5);
+			dustPosition = thisTransform.position + new Vector3(0, -0.4f, -5);
 			Instantiate(splatPrefab, dustPosition, Quaternion.identity);
 		}
 	}
